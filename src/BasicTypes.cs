@@ -391,14 +391,13 @@ namespace Telviro.Common.Base.BasicTypes
         public static string BytesToString_Masked(byte[] i_narrBytes, int i_nStartPos, int i_nNumberOfBytes)
         {
             var nStartPos = i_nStartPos < 0 ? 0 : i_nStartPos;
-            // nNumberOfBytes is used as an end index, not a count starting at nStartPos: with
-            // start 2 and 5, the loop reads indexes 2 through 4. Only the upper end is clamped to
-            // the array length.
-            var nNumberOfBytes = i_nNumberOfBytes > i_narrBytes.Length ? i_narrBytes.Length : i_nNumberOfBytes;
+            // i_nNumberOfBytes is a count starting at nStartPos; the end is clamped to the array
+            // length.
+            var nEndPos = Math.Min(nStartPos + i_nNumberOfBytes, i_narrBytes.Length);
 
-            var oStringBuilder = new System.Text.StringBuilder(nNumberOfBytes * 2);
+            var oStringBuilder = new System.Text.StringBuilder();
 
-            for (var nI = nStartPos; nI < nNumberOfBytes; nI++ )
+            for (var nI = nStartPos; nI < nEndPos; nI++ )
             {
                 oStringBuilder.Append(ByteToString(i_narrBytes[nI], false));
             }
@@ -414,10 +413,9 @@ namespace Telviro.Common.Base.BasicTypes
             var nPrefixLength = i_sPrefix.Length;
             var nLength = sNumber.Length;
 
-            // A prefix plus number length of exactly 13 passes this check, but then leaves no room
-            // for the check digit, so PadRight does not shorten the prefix and the string grows
-            // past 13.
-            if ((nLength + nPrefixLength) > 13)
+            // The prefix and the number may take at most 12 characters, leaving room for the
+            // check digit.
+            if ((nLength + nPrefixLength) > 12)
                 return null;
 
             var oSB = new System.Text.StringBuilder(13);
@@ -512,9 +510,9 @@ namespace Telviro.Common.Base.BasicTypes
             var carrNum = sNum.ToCharArray();
             string sResult;
             
-            // Zero is written as a literal word instead of a resource, so the zero amount is not
+            // A zero whole part is written as a literal word instead of a resource, so it is not
             // localized.
-            if (i_nNumber != 0)
+            if (decimal.Truncate(i_nNumber) != 0)
             {
                 if (nPos < 3)
                 {
@@ -579,8 +577,9 @@ namespace Telviro.Common.Base.BasicTypes
                 case 0:
                 case 1:
                     
-                    // Only a group consisting of the single digit 1 takes the singular form; a
-                    // group such as 21 ends in 1 but still takes the plural form for 5-9.
+                    // Only a group whose value is 1 (one digit without its leading zeros) takes
+                    // the singular form; a group such as 21 ends in 1 but still takes the plural
+                    // form for 5-9.
                     if (i_nCount == 1)
                         return i_oResx.GetResourceString( "IDS_BasicTypes_ToAmmount_1000_Text" );
 
@@ -718,9 +717,10 @@ namespace Telviro.Common.Base.BasicTypes
                     }
 
                 }
-                // Dolozenie sufixu
-                if (nNewAllCount != 0 && nAllCount != 3)
-                    sResult += GetRightSuffix(i_oResx, lNum, nCount - (nPos), nNewAllCount);
+                // Dolozenie sufixu - liczba cyfr grupy bez zer wiodacych (grupa zer nie ma sufixu)
+                var nDigits = new string(carrNum).TrimStart('0').Length;
+                if (nDigits != 0 && nAllCount != 3)
+                    sResult += GetRightSuffix(i_oResx, lNum, nCount - (nPos), nDigits);
 
                 nPos++;
             }
