@@ -486,13 +486,14 @@ namespace Telviro.Common.Base.BasicTypes
         {
             var oRES = new CResourceManager_BasicTypes();
             // The decimal is formatted with the current culture, so the separator looked up below
-            // has to come from the same culture for the split to work.
-            var sNum = i_nNumber.ToString();
+            // has to come from the same culture for the split to work. The sign is written as a
+            // word below, so only the absolute value is split into digits.
+            var sNum = Math.Abs(i_nNumber).ToString();
 
             if (sNum.Length == 0)
                 return null;
 
-            // nPos is taken from the full string, including any sign, separator and fraction,
+            // nPos is taken from the full string, including any separator and fraction,
             // before sNum is cut down to the whole part.
             var nPos = sNum.Length - 1;
             var sSeparator = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
@@ -529,6 +530,9 @@ namespace Telviro.Common.Base.BasicTypes
             {
                 sResult = "zero";
             }
+
+            if (i_nNumber < 0)
+                sResult = "minus " + sResult;
 
             // The currency symbol is followed by a trailing space; when there are cents, the minor
             // part is appended after that space.

@@ -74,6 +74,7 @@ namespace Telviro.Common.Base.BasicTypes.Tests
 			Assert.Equal("dwanaście tysięcy trzysta czterdzieści pięć PLN 67 / 100 ", CStringExt.ToAmountPL(12345.67m));
 			Assert.Equal("dwa miliony pięćset tysięcy PLN ", CStringExt.ToAmount(2500000m, "PLN"));
 			Assert.Equal("dwanaście PLN  50 gr", CStringExt.ToAmount(12.5m, "PLN", "gr"));
+			Assert.Equal("minus dwanaście PLN  50 gr", CStringExt.ToAmount(-12.5m, "PLN", "gr"));
 			Assert.Equal("sto dziewiętnaście PLN ", CStringExt.ToAmountPL(119m));
 			Assert.Equal("osiemset sześćdziesiąt siedem milionów dziewięćset tysięcy PLN ", CStringExt.ToAmountPL(867900000m));
 			Assert.Equal("jeden miliard czterdzieści jeden milionów trzydzieści trzy tysiące dwieście siedemdziesiąt osiem PLN ",
