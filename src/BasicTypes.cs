@@ -356,7 +356,7 @@ namespace Telviro.Common.Base.BasicTypes
             if (i_nChar < 32)
             {
                 if (!i_bBinary)
-                    return string.Format("[{0}/{1}]", i_nChar, def_carrCharNameTab[(int)i_nChar]);
+                    return string.Format("[{0}/{1}]", i_nChar, def_carrCharNameTab[i_nChar]);
 
                 return string.Format("{0}", (char) i_nChar);
             }

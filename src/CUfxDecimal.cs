@@ -32,17 +32,17 @@ namespace Telviro.Common.Base.BasicTypes
 		/// <returns>zaokrąglona wartość typu decimal</returns>
 		private static decimal Round_Prv_ToSqlDecimal(decimal i_nValue, int i_nPrecision)
 		{
-			System.Data.SqlTypes.SqlDecimal nTmpDecimal = System.Data.SqlTypes.SqlDecimal.Round((System.Data.SqlTypes.SqlDecimal)i_nValue, (Int32)i_nPrecision);
+			System.Data.SqlTypes.SqlDecimal nTmpDecimal = System.Data.SqlTypes.SqlDecimal.Round(i_nValue, i_nPrecision);
 			// Forces the scale to exactly i_nPrecision, so with precision 2, 1.5 comes back as
 			// 1.50 and 1.005 as 1.01.
-			return System.Data.SqlTypes.SqlDecimal.ConvertToPrecScale(nTmpDecimal, System.Data.SqlTypes.SqlDecimal.MaxScale, (Int32)i_nPrecision).Value;
+			return System.Data.SqlTypes.SqlDecimal.ConvertToPrecScale(nTmpDecimal, System.Data.SqlTypes.SqlDecimal.MaxScale, i_nPrecision).Value;
 		}
 		private static decimal Round_Prv(decimal i_nValue, int i_nPrecision)
 		{
 			// Precision is clamped to 0..38 (SqlDecimal.MaxPrecision), so a negative value rounds
 			// to whole numbers.
-			int nPrecision = Math.Max(0, Math.Min(i_nPrecision, (Int32)System.Data.SqlTypes.SqlDecimal.MaxPrecision));
-			decimal nTmpDecimal = Round_Prv_ToSqlDecimal(i_nValue, (Int32)nPrecision);
+			int nPrecision = Math.Max(0, Math.Min(i_nPrecision, System.Data.SqlTypes.SqlDecimal.MaxPrecision));
+			decimal nTmpDecimal = Round_Prv_ToSqlDecimal(i_nValue, nPrecision);
 			// The value already has nPrecision places; this call keeps the result as a plain
 			// decimal at that scale.
 			return Math.Round(nTmpDecimal, nPrecision);
