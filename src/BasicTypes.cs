@@ -342,9 +342,7 @@ namespace Telviro.Common.Base.BasicTypes
             var nSum = (nTemp1 * 3) + nTemp2;
             // The outer modulo maps a sum that is already a multiple of ten to 0 rather than 10;
             // for example, a sum of 89 gives (10-9)%10=1, and a sum of 90 gives 0.
-            var nCDigit = (10 - (nSum % 10)) % 10;
-
-            return nCDigit;
+            return (10 - (nSum % 10)) % 10;
         }
 
         public static string ByteToString(byte i_nChar, bool i_bBinary)
@@ -421,8 +419,7 @@ namespace Telviro.Common.Base.BasicTypes
             var oSB = new System.Text.StringBuilder(13);
             // Pads the prefix with zeros so the prefix, zeros and number fill 12 characters; for
             // example, prefix "20" and number 345 give "20" + "0000000" + "345".
-            var sTemp = i_sPrefix.PadRight(13 - nLength - 1, '0');
-            oSB.Append(sTemp);
+            oSB.Append(i_sPrefix.PadRight(13 - nLength - 1, '0'));
             oSB.Append(sNumber);
             // Appends a placeholder so the string has 13 characters, because
             // ComputeEANControlDigit ignores the last character; the placeholder is then
@@ -473,11 +470,7 @@ namespace Telviro.Common.Base.BasicTypes
 
         public static bool StringEquals(string i_sStringA, string i_sStringB, bool i_bIgnoreCase)
         {
-            int nResult;
-
-            nResult = string.Compare(i_sStringA, i_sStringB, i_bIgnoreCase); 
-            
-            return nResult == 0;
+            return string.Compare(i_sStringA, i_sStringB, i_bIgnoreCase) == 0;
         }
 
 
@@ -929,9 +922,7 @@ namespace Telviro.Common.Base.BasicTypes
         {
             // Words are always looked up in the shared culture above, never in the current UI
             // culture.
-            var sResult = this.GetString(i_sName, sm_oCultureInfo);
-
-            return sResult;
+            return this.GetString(i_sName, sm_oCultureInfo);
         }
 
         #endregion "Interfaces"

@@ -52,8 +52,7 @@ namespace Telviro.Common.Base.BasicTypes
 
 			// The date comes from the moment of construction, so an object built just before
 			// midnight keeps the earlier day.
-			DateTime tmpDateTime = new DateTime(m_tmDateTime.Year, m_tmDateTime.Month, m_tmDateTime.Day, i_nHour, i_nMinute, i_nSecond, i_nMillisecond);
-			m_tmDateTime = tmpDateTime;
+			m_tmDateTime = new DateTime(m_tmDateTime.Year, m_tmDateTime.Month, m_tmDateTime.Day, i_nHour, i_nMinute, i_nSecond, i_nMillisecond);
 		}
 
 		public CUfxDateTime(int i_nYear, int i_nMonth, int i_nDay, int i_nHour, int i_nMinute, int i_nSecond, int i_nMillisecond)
@@ -93,16 +92,10 @@ namespace Telviro.Common.Base.BasicTypes
 			CUfxAssert.IsNotNull(i_sTime);
 
 			string[] lstElemCnt = i_sTime.Split(':');
-			bool bIsParsed = false;
 
 			// Seconds are optional. "8:30" and "8:30:15" are accepted, while "8" or "8:30:15:00"
 			// give null.
-			if (lstElemCnt.Length == 2 || lstElemCnt.Length == 3)
-			{
-				bIsParsed = true;
-			}
-
-			if (!bIsParsed)
+			if (lstElemCnt.Length != 2 && lstElemCnt.Length != 3)
 			{
 				return null;
 			}
@@ -160,7 +153,7 @@ namespace Telviro.Common.Base.BasicTypes
 				month = Int32.Parse(lstElemCnt[1]);
 				day = Int32.Parse(lstElemCnt[2]);
 			}
-			catch (System.Exception e)
+			catch (System.Exception)
 			{
 				return null;
 			}
@@ -222,7 +215,7 @@ namespace Telviro.Common.Base.BasicTypes
 				// gives null.
 				return new CUfxDateTime(year, month, day, hour, minute, second, 0);
 			}
-			catch (System.Exception e)
+			catch (System.Exception)
 			{
 				return null;
 			}
@@ -297,8 +290,7 @@ namespace Telviro.Common.Base.BasicTypes
 
 		public static bool SetTime_Local(SystemTime i_oNewTime)
 		{
-			bool bResult = SetLocalTime(ref i_oNewTime);
-			return bResult;
+			return SetLocalTime(ref i_oNewTime);
 		}
 
 		[DllImport("kernel32.dll", EntryPoint = "GetLocalTime", SetLastError = true)]
@@ -312,7 +304,7 @@ namespace Telviro.Common.Base.BasicTypes
 		public static SystemTime DateTime2SystemTime(DateTime i_tmDateTime)
 		{
 			// DayOfWeek counts from Sunday = 0, the same as SYSTEMTIME's wDayOfWeek.
-			SystemTime oSystemTime = new SystemTime
+			return new SystemTime
 			{
 				year = (short)i_tmDateTime.Year,
 				dayOfWeek = (short)i_tmDateTime.DayOfWeek,
@@ -323,15 +315,11 @@ namespace Telviro.Common.Base.BasicTypes
 				second = (short)i_tmDateTime.Second,
 				milliseconds = (short)i_tmDateTime.Millisecond
 			};
-
-			return oSystemTime;
 		}
 		public static DateTime SystemTime2DateTime(SystemTime i_oSystemTime)
 		{
 			// dayOfWeek is not used; the weekday is worked out from the date.
-			DateTime tmDateTime = new DateTime(i_oSystemTime.year, i_oSystemTime.month, i_oSystemTime.day, i_oSystemTime.hour, i_oSystemTime.minute, i_oSystemTime.second, i_oSystemTime.milliseconds);
-
-			return tmDateTime;
+			return new DateTime(i_oSystemTime.year, i_oSystemTime.month, i_oSystemTime.day, i_oSystemTime.hour, i_oSystemTime.minute, i_oSystemTime.second, i_oSystemTime.milliseconds);
 		}
 
 	}

@@ -42,10 +42,9 @@ namespace Telviro.Common.Base.BasicTypes
 			// Precision is clamped to 0..38 (SqlDecimal.MaxPrecision), so a negative value rounds
 			// to whole numbers.
 			int nPrecision = Math.Max(0, Math.Min(i_nPrecision, System.Data.SqlTypes.SqlDecimal.MaxPrecision));
-			decimal nTmpDecimal = Round_Prv_ToSqlDecimal(i_nValue, nPrecision);
 			// The value already has nPrecision places; this call keeps the result as a plain
 			// decimal at that scale.
-			return Math.Round(nTmpDecimal, nPrecision);
+			return Math.Round(Round_Prv_ToSqlDecimal(i_nValue, nPrecision), nPrecision);
 		}
 
 	}
