@@ -321,8 +321,8 @@ namespace Telviro.Common.Base.BasicTypes
                     return -1;
             }
 
-            var nTemp1 = 0;
-            var nTemp2 = 0;
+            var nSumWeight3 = 0;
+            var nSumWeight1 = 0;
 
             // The last character is never read, so its content does not affect the result; the
             // loop reads positions nLength-2 down to 0. Counting from the right, the character
@@ -330,16 +330,16 @@ namespace Telviro.Common.Base.BasicTypes
             // alternately.
             for (var nI = nLength - 1; nI > 0; nI--)
             {
-                var nTemp = (int)Char.GetNumericValue(i_carrBarCode[nI - 1]);
+                var nDigit = (int)Char.GetNumericValue(i_carrBarCode[nI - 1]);
                 // For 13 characters, index 11 (nI=12) gives (13-12)+1=2, which is even, so it goes
                 // to the weight-3 sum; index 10 gives 3, which is odd, so it goes to the weight-1
                 // sum.
                 if ((((nLength - nI) + 1) % 2) == 0)
-                    nTemp1 += nTemp;
+                    nSumWeight3 += nDigit;
                 else
-                    nTemp2 += nTemp;
+                    nSumWeight1 += nDigit;
             }
-            var nSum = (nTemp1 * 3) + nTemp2;
+            var nSum = (nSumWeight3 * 3) + nSumWeight1;
             // The outer modulo maps a sum that is already a multiple of ten to 0 rather than 10;
             // for example, a sum of 89 gives (10-9)%10=1, and a sum of 90 gives 0.
             return (10 - (nSum % 10)) % 10;
@@ -547,21 +547,21 @@ namespace Telviro.Common.Base.BasicTypes
 
             return sResult;
         }
-        private static string GetRightSuffix(CResourceManager_BasicTypes i_oREsx, long i_nNumber, int i_nPos, int i_nCount)
+        private static string GetRightSuffix(CResourceManager_BasicTypes i_oResx, long i_nNumber, int i_nPos, int i_nCount)
         {
             switch (i_nPos)
             {
                 // Dokladność : 1000
                 case 1:
-                    return GetSuffix_Thousand(i_oREsx, i_nNumber, i_nCount);
+                    return GetSuffix_Thousand(i_oResx, i_nNumber, i_nCount);
 
                 // Dokladność : 1000000
                 case 2:
-                    return GetSuffix_Millions(i_oREsx, i_nNumber, i_nCount);
+                    return GetSuffix_Millions(i_oResx, i_nNumber, i_nCount);
 
                 // Dokladność : 1000000000
                 case 3:
-                    return GetSuffix_Milliards(i_oREsx, i_nNumber, i_nCount);
+                    return GetSuffix_Milliards(i_oResx, i_nNumber, i_nCount);
 
                 default:
                     return "";

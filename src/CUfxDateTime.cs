@@ -91,11 +91,11 @@ namespace Telviro.Common.Base.BasicTypes
 		{
 			CUfxAssert.IsNotNull(i_sTime);
 
-			string[] lstElemCnt = i_sTime.Split(':');
+			string[] sarrElements = i_sTime.Split(':');
 
 			// Seconds are optional. "8:30" and "8:30:15" are accepted, while "8" or "8:30:15:00"
 			// give null.
-			if (lstElemCnt.Length != 2 && lstElemCnt.Length != 3)
+			if (sarrElements.Length != 2 && sarrElements.Length != 3)
 			{
 				return null;
 			}
@@ -107,12 +107,12 @@ namespace Telviro.Common.Base.BasicTypes
 
 			try
 			{
-				hour = Int32.Parse(lstElemCnt[0]);
-				minute = Int32.Parse(lstElemCnt[1]);
+				hour = Int32.Parse(sarrElements[0]);
+				minute = Int32.Parse(sarrElements[1]);
 
-				if (lstElemCnt.Length == 3)
+				if (sarrElements.Length == 3)
 				{
-					second = Int32.Parse(lstElemCnt[2]);
+					second = Int32.Parse(sarrElements[2]);
 				}
 			}
 			catch
@@ -134,11 +134,11 @@ namespace Telviro.Common.Base.BasicTypes
 		{
 			CUfxAssert.IsNotNull(i_sTime);
 
-			string[] lstElemCnt = i_sTime.Split('-');
+			string[] sarrElements = i_sTime.Split('-');
 
 			// Exactly three parts are needed, so a leading minus sign or a missing part gives
 			// null.
-			if (lstElemCnt.Length != 3)
+			if (sarrElements.Length != 3)
 			{
 				return null;
 			}
@@ -149,9 +149,9 @@ namespace Telviro.Common.Base.BasicTypes
 
 			try
 			{
-				year = Int32.Parse(lstElemCnt[0]);
-				month = Int32.Parse(lstElemCnt[1]);
-				day = Int32.Parse(lstElemCnt[2]);
+				year = Int32.Parse(sarrElements[0]);
+				month = Int32.Parse(sarrElements[1]);
+				day = Int32.Parse(sarrElements[2]);
 			}
 			catch (System.Exception)
 			{
@@ -172,21 +172,21 @@ namespace Telviro.Common.Base.BasicTypes
 
 			// Date and time must be separated by exactly one space. A double space or a trailing
 			// space makes more parts and gives null.
-			string[] lstElemCnt = i_sTime.Split(' ');
+			string[] sarrElements = i_sTime.Split(' ');
 
-			if (lstElemCnt.Length != 2)
+			if (sarrElements.Length != 2)
 			{
 				return null;
 			}
 
-			string[] dateTab = lstElemCnt[0].Split('-');
+			string[] dateTab = sarrElements[0].Split('-');
 
 			if (dateTab.Length != 3)
 			{
 				return null;
 			}
 
-			string[] timeTab = lstElemCnt[1].Split(':');
+			string[] timeTab = sarrElements[1].Split(':');
 
 			if (timeTab.Length != 2 && timeTab.Length != 3)
 			{
